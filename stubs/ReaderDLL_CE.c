@@ -6,6 +6,7 @@
  *   image    what the imager sees, any bytes
  *   trigger  there while the trigger key is held
  *   log      a line is appended for each Beeper, SetVibrator and ChangeMifareKey
+ * Settings written with WRITE_PARAM are kept in memory until ResetReaderToDefault resets their module.
  * A missing file is nothing read (ERR_NO_DATA). Built by src/ReaderEngineAPI.csproj as libReaderDLL_CE.dll.so. */
 #include <stdarg.h>
 #include <stdio.h>
@@ -31,6 +32,8 @@
 #define DC_READER_RFID 0x20
 #define READ_UID 0x01
 #define READ_DATA 0x02
+#define READ_PARAM 0x72
+#define WRITE_PARAM 0x77
 
 #define VERSION "ReaderDLL_CE stand-in 1.0"
 
@@ -372,9 +375,222 @@ EXPORT int GetOutputRecord(int target, unsigned char *buf, int bufSize)
     return put(buf, bufSize, last[i].data, last[i].len);
 }
 
-EXPORT int ResetReaderToDefault(int target)
+/* The settings written to the device, each under its export's name and the module that
+ * ResetReaderToDefault resets (0 for those of _other), KEPT values each. */
+#define KEPT 64
+static struct { const char *name; int module; int v[KEPT]; } kept[128];
+static int nkept;
+
+static int *kept_values(const char *name, int module)
 {
+    int i;
+    for (i = 0; i < nkept && strcmp(kept[i].name, name); i++)
+        ;
+    if (i == nkept) {
+        kept[i].name = name;
+        kept[nkept++].module = module;
+    }
+    return kept[i].v;
+}
+
+/* Writes (WRITE_PARAM) the n ref ints of a settings export to the device, or reads them back (READ_PARAM). */
+static int keep(const char *name, int module, int rw, int **p, int n)
+{
+    int i, *v;
     if (!inited)
         return ERR_NOT_INIT;
+    if (rw != READ_PARAM && rw != WRITE_PARAM)
+        return ERR_BAD_ARG;
+    v = kept_values(name, module);
+    for (i = 0; i < n; i++)
+        if (rw == WRITE_PARAM)
+            v[i] = *p[i];
+        else
+            *p[i] = v[i];
     return 1;
+}
+
+/* The same for a byte array of len bytes, once keep has taken rw. */
+static void keep_bytes(const char *name, int rw, unsigned char *b, int len)
+{
+    int i, *v = kept_values(name, 0);
+    for (i = 0; i < KEPT; i++)
+        if (rw == WRITE_PARAM)
+            v[i] = i < len ? b[i] : 0;
+        else if (i < len)
+            b[i] = v[i];
+}
+
+EXPORT int ResetReaderToDefault(int target)
+{
+    int i;
+    if (!inited)
+        return ERR_NOT_INIT;
+    if (target != ID_MOD_1D && target != ID_MOD_1D_ELR && target != ID_MOD_2D && target != ID_MOD_2D_4507 && target != ID_MOD_1D_955)
+        return ERR_BAD_ARG;
+    for (i = 0; i < nkept; i++)
+        if (kept[i].module == target)
+            memset(kept[i].v, 0, sizeof kept[i].v);
+    return 1;
+}
+
+/* SETTINGS(name, module, n) is a settings export with n ref ints: A<n> its parameters, L<n> their names. */
+#define A1 int *a1
+#define A2 A1, int *a2
+#define A3 A2, int *a3
+#define A4 A3, int *a4
+#define A5 A4, int *a5
+#define A6 A5, int *a6
+#define A7 A6, int *a7
+#define A8 A7, int *a8
+#define A9 A8, int *a9
+#define A10 A9, int *a10
+#define A11 A10, int *a11
+#define A12 A11, int *a12
+#define A13 A12, int *a13
+#define A14 A13, int *a14
+#define A15 A14, int *a15
+#define A16 A15, int *a16
+#define A17 A16, int *a17
+#define A18 A17, int *a18
+#define A19 A18, int *a19
+#define L1 a1
+#define L2 L1, a2
+#define L3 L2, a3
+#define L4 L3, a4
+#define L5 L4, a5
+#define L6 L5, a6
+#define L7 L6, a7
+#define L8 L7, a8
+#define L9 L8, a9
+#define L10 L9, a10
+#define L11 L10, a11
+#define L12 L11, a12
+#define L13 L12, a13
+#define L14 L13, a14
+#define L15 L14, a15
+#define L16 L15, a16
+#define L17 L16, a17
+#define L18 L17, a18
+#define L19 L18, a19
+#define SETTINGS(name, module, n) \
+    EXPORT int name(int rw, A##n) { int *p[] = { L##n }; return keep(#name, module, rw, p, n); }
+
+/* _engine1D */
+SETTINGS(UserPreferences_1D, ID_MOD_1D, 3)
+SETTINGS(CodaBar_1D, ID_MOD_1D, 3)
+SETTINGS(Industrial25_1D, ID_MOD_1D, 7)
+SETTINGS(Interleaved25_1D, ID_MOD_1D, 7)
+SETTINGS(Matrix25_1D, ID_MOD_1D, 7)
+SETTINGS(Code39_1D, ID_MOD_1D, 5)
+SETTINGS(Code93_1D, ID_MOD_1D, 1)
+SETTINGS(Code128_1D, ID_MOD_1D, 1)
+SETTINGS(Isbt128_1D, ID_MOD_1D, 1)
+SETTINGS(GS1_128_1D, ID_MOD_1D, 3)
+SETTINGS(I_F_Pharmacode_1D, ID_MOD_1D, 4)
+SETTINGS(Msi_1D, ID_MOD_1D, 6)
+SETTINGS(NegativeBarcode_1D, ID_MOD_1D, 1)
+SETTINGS(Plessey_1D, ID_MOD_1D, 3)
+SETTINGS(GS1_DataBar_1D, ID_MOD_1D, 9)
+SETTINGS(Telepen_1D, ID_MOD_1D, 2)
+SETTINGS(Ean8_1D, ID_MOD_1D, 5)
+SETTINGS(Ean13UpcA_1D, ID_MOD_1D, 9)
+SETTINGS(Gtin_1D, ID_MOD_1D, 1)
+SETTINGS(UpcE_1D, ID_MOD_1D, 8)
+
+/* _engine2D */
+SETTINGS(Upc_2D, ID_MOD_2D, 15)
+SETTINGS(EanJan_2D, ID_MOD_2D, 8)
+SETTINGS(Code39_2D, ID_MOD_2D, 9)
+SETTINGS(Code128_2D, ID_MOD_2D, 3)
+SETTINGS(Code93_2D, ID_MOD_2D, 3)
+SETTINGS(Code11_2D, ID_MOD_2D, 5)
+SETTINGS(Interleaved2Of5_2D, ID_MOD_2D, 6)
+SETTINGS(Industrial2Of5_2D, ID_MOD_2D, 3)
+SETTINGS(Codabar_2D, ID_MOD_2D, 5)
+SETTINGS(Msi_2D, ID_MOD_2D, 6)
+SETTINGS(PostalCode_2D, ID_MOD_2D, 8)
+SETTINGS(GS1_DataBar_2D, ID_MOD_2D, 4)
+SETTINGS(Composite_2D, ID_MOD_2D, 6)
+SETTINGS(Symbologies_2D, ID_MOD_2D, 6)
+SETTINGS(SymbologySecurityLevel_2D, ID_MOD_2D, 3)
+SETTINGS(MacroPDF_2D, ID_MOD_2D, 3)
+SETTINGS(MiscellaneousOption_2D, ID_MOD_2D, 2)
+SETTINGS(ImageOptions_2D, ID_MOD_2D, 19)
+SETTINGS(UserPreferences_2D, ID_MOD_2D, 3)
+
+/* _engine2D_4507 */
+SETTINGS(Upc_2D_4507, ID_MOD_2D_4507, 14)
+SETTINGS(EanJan_2D_4507, ID_MOD_2D_4507, 7)
+SETTINGS(Code39_2D_4507, ID_MOD_2D_4507, 9)
+SETTINGS(Code128_2D_4507, ID_MOD_2D_4507, 3)
+SETTINGS(Code93_2D_4507, ID_MOD_2D_4507, 3)
+SETTINGS(Code11_2D_4507, ID_MOD_2D_4507, 5)
+SETTINGS(Interleaved2Of5_2D_4507, ID_MOD_2D_4507, 6)
+SETTINGS(Industrial2Of5_2D_4507, ID_MOD_2D_4507, 3)
+SETTINGS(Codabar_2D_4507, ID_MOD_2D_4507, 5)
+SETTINGS(Msi_2D_4507, ID_MOD_2D_4507, 6)
+SETTINGS(PostalCode_2D_4507, ID_MOD_2D_4507, 8)
+SETTINGS(GS1_DataBar_2D_4507, ID_MOD_2D_4507, 4)
+SETTINGS(Composite_2D_4507, ID_MOD_2D_4507, 6)
+SETTINGS(Symbologies_2D_4507, ID_MOD_2D_4507, 12)
+SETTINGS(SymbologySecurityLevel_2D_4507, ID_MOD_2D_4507, 3)
+SETTINGS(Matrix2Of5_2D_4507, ID_MOD_2D_4507, 6)
+SETTINGS(Chinese2Of5_2D_4507, ID_MOD_2D_4507, 1)
+SETTINGS(MacroPDF_2D_4507, ID_MOD_2D_4507, 3)
+SETTINGS(MiscellaneousOption_2D_4507, ID_MOD_2D_4507, 2)
+SETTINGS(ImageOptions_2D_4507, ID_MOD_2D_4507, 18)
+SETTINGS(UserPreferences_2D_4507, ID_MOD_2D_4507, 3)
+
+/* _LongAndExtraRange1D */
+SETTINGS(UserPreferences_1DLR, ID_MOD_1D_ELR, 7)
+SETTINGS(Upc_1DLR, ID_MOD_1D_ELR, 15)
+SETTINGS(EanJan_1DLR, ID_MOD_1D_ELR, 8)
+SETTINGS(Code39_1DLR, ID_MOD_1D_ELR, 9)
+SETTINGS(Code93_1DLR, ID_MOD_1D_ELR, 3)
+SETTINGS(Interleaved2Of5_1DLR, ID_MOD_1D_ELR, 6)
+SETTINGS(Industrial2Of5_1DLR, ID_MOD_1D_ELR, 3)
+SETTINGS(Codabar_1DLR, ID_MOD_1D_ELR, 5)
+SETTINGS(Msi_1DLR, ID_MOD_1D_ELR, 6)
+SETTINGS(Rss_1DLR, ID_MOD_1D_ELR, 4)
+SETTINGS(Code128_1DLR, ID_MOD_1D_ELR, 3)
+SETTINGS(MiscellaneousOption_1DLR, ID_MOD_1D_ELR, 2)
+
+/* _engine1D_SE955 */
+SETTINGS(UserPreferences_1D_SE955, ID_MOD_1D_955, 7)
+SETTINGS(Upc_1D_SE955, ID_MOD_1D_955, 15)
+SETTINGS(EanJan_1D_SE955, ID_MOD_1D_955, 8)
+SETTINGS(Code39_1D_SE955, ID_MOD_1D_955, 9)
+SETTINGS(Code93_1D_SE955, ID_MOD_1D_955, 3)
+SETTINGS(Interleaved2Of5_1D_SE955, ID_MOD_1D_955, 6)
+SETTINGS(Industrial2Of5_1D_SE955, ID_MOD_1D_955, 3)
+SETTINGS(Codabar_1D_SE955, ID_MOD_1D_955, 5)
+SETTINGS(Msi_1D_SE955, ID_MOD_1D_955, 6)
+SETTINGS(GS1_DataBar_1D_SE955, ID_MOD_1D_955, 4)
+SETTINGS(Code128_1D_SE955, ID_MOD_1D_955, 3)
+SETTINGS(MiscellaneousOption_1D_SE955, ID_MOD_1D_955, 2)
+SETTINGS(Chinese2Of5_1D_SE955, ID_MOD_1D_955, 1)
+SETTINGS(Code11_1D_SE955, ID_MOD_1D_955, 5)
+
+/* _other */
+SETTINGS(NotificationSettings, 0, 6)
+
+EXPORT int DataOutputSettings(int rw, A5, unsigned char *prefixCode, int prefixCodeLen, unsigned char *suffixCode, int suffixCodeLen)
+{
+    int *p[] = { L5 };
+    int r = prefixCodeLen > KEPT || suffixCodeLen > KEPT ? ERR_BAD_ARG : keep("DataOutputSettings", 0, rw, p, 5);
+    if (r == 1) {
+        keep_bytes("DataOutputSettings prefixCode", rw, prefixCode, prefixCodeLen);
+        keep_bytes("DataOutputSettings suffixCode", rw, suffixCode, suffixCodeLen);
+    }
+    return r;
+}
+
+EXPORT int RfidSettings(int rw, A6, unsigned char *mifareLoginKey, int loginKeyLength, int *loginKeyType)
+{
+    int *p[] = { L6, loginKeyType };
+    int r = loginKeyLength > KEPT ? ERR_BAD_ARG : keep("RfidSettings", 0, rw, p, 7);
+    if (r == 1)
+        keep_bytes("RfidSettings mifareLoginKey", rw, mifareLoginKey, loginKeyLength);
+    return r;
 }
