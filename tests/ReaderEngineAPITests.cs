@@ -69,6 +69,16 @@ namespace Reader.Tests
         }
 
         [Fact]
+        public void TriggerKeyState()
+        {
+            File.WriteAllText("trigger", "");
+            Assert.Equal(1, ReaderEngineAPI.GetTriggerKeyStatus());
+            File.Delete("trigger");
+            Assert.Equal(0, ReaderEngineAPI.GetTriggerKeyStatus());
+            Assert.Equal(0, ReaderEngineAPI.GetErrorCode());
+        }
+
+        [Fact]
         public void ReadBarcode()
         {
             int codeType = 0;
@@ -134,6 +144,14 @@ namespace Reader.Tests
             byte[] access = { 0xFF, 0x07, 0x80, 0x69 };
             Assert.Equal(1, ReaderEngineAPI.ChangeMifareKey(1, 0, 0, 3, new byte[6], keyA, keyB, access));
             Assert.Equal("ChangeMifareKey sector=3 keyType=1 keyA=A0A1A2A3A4A5 access=FF078069 keyB=B0B1B2B3B4B5\n", File.ReadAllText("log"));
+        }
+
+        [Fact]
+        public void BeepAndVibrate()
+        {
+            Assert.Equal(1, ReaderEngineAPI.Beeper(2, "/sounds/beep.wav"));
+            Assert.Equal(1, ReaderEngineAPI.SetVibrator(1, 500));
+            Assert.Equal("Beeper mode=2 path=/sounds/beep.wav\nSetVibrator mode=1 duration=500\n", File.ReadAllText("log"));
         }
 
         [Fact]

@@ -255,7 +255,7 @@ namespace Reader
         //****************************************/
         //  Function Name	: ReaderEngineAPI::GetTriggerKeyStatus()
         //  Description	    : Get Scan-Trigger Key Status
-        //  Return type		: int (1 on success)
+        //  Return type		: int (key status, 1 held; 0 not held or on failure)
         //  Argument        : 8.14
         //  Modification log: [Date]	[Notes]
         //  1) 2015/9/10	get device trigger status, softscan used
@@ -266,10 +266,10 @@ namespace Reader
             b1 = 0;
 
             b1 = NativeDll._ReaderEngineAPI.GetTriggerKeyStatus();
-            // A zero status also counts as success. The key state itself is not returned to the
-            // caller, only 1.
+            // A zero status also counts as success: the key state is returned, and GetErrorCode
+            // stays 0.
             if (b1 >= 0)
-                return 1;
+                return b1;
             else
             {
                 errCode = b1;
@@ -544,8 +544,8 @@ namespace Reader
             errCode = 0;
             b1 = 0;
 
-            // The path is ASCII-encoded with no terminator appended. A null path throws.
-            b1 = NativeDll._ReaderEngineAPI.Beeper(mode, Encoding.ASCII.GetBytes(path));
+            // The path is ASCII-encoded with a terminating 0 appended. A null path throws.
+            b1 = NativeDll._ReaderEngineAPI.Beeper(mode, Encoding.ASCII.GetBytes(path + "\0"));
             if (b1 == 1)
             {
                 return 1;
