@@ -55,7 +55,7 @@ namespace Reader
         /// right after the failing call.
         /// </summary>
         private static int errCode = 0;
-        private static int b1 = 0;
+        private static int result = 0;
 
         /// <summary>
         /// Returns 0 if the last call succeeded.
@@ -110,13 +110,13 @@ namespace Reader
         public static int GetDllVer(ref string version) //4507
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
             // A 30-byte buffer, so longer native version strings are truncated by the native side
             // or rejected.
             byte[] outBuf = new byte[30];
 
-            b1 = NativeDll._ReaderEngineAPI.GetDllVer(outBuf, outBuf.Length);
-            if (b1 == 1)
+            result = NativeDll._ReaderEngineAPI.GetDllVer(outBuf, outBuf.Length);
+            if (result == 1)
             {
                 // Decodes all 30 bytes, then trims at the first NUL.
                 version = Encoding.ASCII.GetString(outBuf, 0, outBuf.Length);
@@ -127,7 +127,7 @@ namespace Reader
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -144,15 +144,15 @@ namespace Reader
         public static int InitReader() //8.14
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
             // Only an exact return of 1 counts as success here.
-            b1 = NativeDll._ReaderEngineAPI.InitReaderForNet();
-            if (b1 == 1)
+            result = NativeDll._ReaderEngineAPI.InitReaderForNet();
+            if (result == 1)
                 return 1;
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -169,23 +169,23 @@ namespace Reader
         public static int GetDecodeData(ref string buf)
         {
             errCode = 0;
-            b1 = 0;
-            // Sized to 2048 bytes; b1 is the decoded length.
+            result = 0;
+            // Sized to 2048 bytes; result is the decoded length.
             byte[] tmpBuf = new byte[(DATA_MAXLEN / 2)];
 
             // decoddData transfer ASCII-code to string
-            b1 = NativeDll._ReaderEngineAPI.GetDecodeData(tmpBuf, tmpBuf.Length);
-            if (b1 > 0)
+            result = NativeDll._ReaderEngineAPI.GetDecodeData(tmpBuf, tmpBuf.Length);
+            if (result > 0)
             {
-                // Decodes the whole buffer, then keeps the first b1 characters. If b1 exceeded the
-                // buffer length, Substring would throw.
+                // Decodes the whole buffer, then keeps as many characters as result gives. If result
+                // exceeded the buffer length, Substring would throw.
                 string ss = new string(System.Text.Encoding.ASCII.GetChars(tmpBuf, 0, tmpBuf.Length));
-                buf = ss.Substring(0, b1);
+                buf = ss.Substring(0, result);
                 return 1;
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -204,25 +204,25 @@ namespace Reader
         public static int InitReaderEx() //11.0
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
-            b1 = NativeDll._ReaderEngineAPI.InitReaderEx();
-            if (b1 == 1)
+            result = NativeDll._ReaderEngineAPI.InitReaderEx();
+            if (result == 1)
             {
                 // The trigger key is enabled only after init succeeds. If that step fails, the
                 // method returns 0 even though the reader is already initialised.
-                b1 = NativeDll._ReaderEngineAPI.SetTriggerKey(1);
-                if (b1 == 1)
+                result = NativeDll._ReaderEngineAPI.SetTriggerKey(1);
+                if (result == 1)
                     return 1;
                 else
                 {
-                    errCode = b1;
+                    errCode = result;
                     return 0;
                 }
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -238,16 +238,16 @@ namespace Reader
         public static int GetReaderType() // 11.0
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
-            b1 = NativeDll._ReaderEngineAPI.GetReaderType();
+            result = NativeDll._ReaderEngineAPI.GetReaderType();
             // A positive return is the reader type. Zero or negative becomes errCode and a return
             // of 0.
-            if (b1 > 0)
-                return b1;
+            if (result > 0)
+                return result;
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -263,16 +263,16 @@ namespace Reader
         public static int GetTriggerKeyStatus() //8.14
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
-            b1 = NativeDll._ReaderEngineAPI.GetTriggerKeyStatus();
+            result = NativeDll._ReaderEngineAPI.GetTriggerKeyStatus();
             // A zero status also counts as success: the key state is returned, and GetErrorCode
             // stays 0.
-            if (b1 >= 0)
-                return b1;
+            if (result >= 0)
+                return result;
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -289,15 +289,15 @@ namespace Reader
         public static int GetActiveDevice() //11.0
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
-            b1 = NativeDll._ReaderEngineAPI.GetActiveDevice();
+            result = NativeDll._ReaderEngineAPI.GetActiveDevice();
             // Returns the device code, such as DC_READER_BC 7 or DC_READER_RFID 32.
-            if (b1 > 0)
-                return b1;
+            if (result > 0)
+                return result;
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -315,14 +315,14 @@ namespace Reader
         public static int SetActiveDevice(int actDC) //11.0
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
-            b1 = NativeDll._ReaderEngineAPI.SetActiveDevice(actDC);
-            if (b1 == 1)
+            result = NativeDll._ReaderEngineAPI.SetActiveDevice(actDC);
+            if (result == 1)
                 return 1;
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -338,13 +338,13 @@ namespace Reader
         public static int GetDecodeRfidData(ref string buf)
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
             byte[] tmpBuf = new byte[DATA_MAXLEN / 2];
 
             // decoddData transfer ASCII - code to string
-            b1 = NativeDll._ReaderEngineAPI.GetDecodeRfidData(tmpBuf, tmpBuf.Length);
+            result = NativeDll._ReaderEngineAPI.GetDecodeRfidData(tmpBuf, tmpBuf.Length);
             // Zero bytes still counts as success, leaving buf empty once trimmed.
-            if (b1 >= 0)
+            if (result >= 0)
             {
                 // Data after the first NUL is dropped by getsubstring, so binary tag data
                 // containing zero bytes comes back truncated.
@@ -356,7 +356,7 @@ namespace Reader
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -372,14 +372,14 @@ namespace Reader
         public static int GetDecodeTagType() // 45.5
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
-            b1 = NativeDll._ReaderEngineAPI.GetDecodeTagType();
-            if (b1 > 0)
-                return b1;
+            result = NativeDll._ReaderEngineAPI.GetDecodeTagType();
+            if (result > 0)
+                return result;
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -395,13 +395,13 @@ namespace Reader
         public static int GetDecodeRfidUID(ref string buf) //44.8
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
             // UID text must fit in 64 bytes.
             byte[] tmpBuf = new byte[64];
 
             // decoddData transfer ASCII - code to string
-            b1 = NativeDll._ReaderEngineAPI.GetDecodeRfidUID(tmpBuf, tmpBuf.Length);
-            if (b1 > 0)
+            result = NativeDll._ReaderEngineAPI.GetDecodeRfidUID(tmpBuf, tmpBuf.Length);
+            if (result > 0)
             {
                 buf = Encoding.ASCII.GetString(tmpBuf, 0, tmpBuf.Length);
                 // Resize string
@@ -411,7 +411,7 @@ namespace Reader
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -427,13 +427,13 @@ namespace Reader
         public static int ResetReaderToDefault(int readerType)  //11.0
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.ResetReaderToDefault(readerType);
-            if (b1 == 1)
+            result = 0;
+            result = NativeDll._ReaderEngineAPI.ResetReaderToDefault(readerType);
+            if (result == 1)
                 return 1;
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -449,7 +449,7 @@ namespace Reader
         public static int WriteRfidData(string data, int startByte, int writeLen, int writtenBytes, int timeout, int mode, string loginKey, int loginKeyType)
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
             // Only element 0 is set. It carries writtenBytes in, and the value the native side
             // writes back is not returned to the caller.
             int[] outputVal = new int[(DATA_MAXLEN / 2)];
@@ -458,14 +458,14 @@ namespace Reader
 
             // The data uses the system default code page while the key uses ASCII. A null data or
             // loginKey throws in GetBytes before the native call.
-            b1 = NativeDll._ReaderEngineAPI.WriteRfidData(System.Text.Encoding.Default.GetBytes(data), startByte, writeLen, outputVal, timeout, mode, System.Text.Encoding.ASCII.GetBytes(loginKey), loginKeyType);
-            if (b1 == 1)
+            result = NativeDll._ReaderEngineAPI.WriteRfidData(System.Text.Encoding.Default.GetBytes(data), startByte, writeLen, outputVal, timeout, mode, System.Text.Encoding.ASCII.GetBytes(loginKey), loginKeyType);
+            if (result == 1)
             {
                 return 1;
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -482,21 +482,21 @@ namespace Reader
         public static int ReadRfidData(int type, ref string readData, int startByte, int readLen, int timeout, string loginKey, int loginKeyType) //4.8.6
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
             byte[] tmpBuf = new byte[DATA_MAXLEN / 2];
 
             // decoddData transfer ASCII-code to string
-            b1 = NativeDll._ReaderEngineAPI.ReadRfidData(type, tmpBuf, tmpBuf.Length, startByte, readLen, timeout, System.Text.Encoding.ASCII.GetBytes(loginKey), loginKeyType);
-            if (b1 > 0)
+            result = NativeDll._ReaderEngineAPI.ReadRfidData(type, tmpBuf, tmpBuf.Length, startByte, readLen, timeout, System.Text.Encoding.ASCII.GetBytes(loginKey), loginKeyType);
+            if (result > 0)
             {
-                // Keeps exactly b1 bytes using the default code page, unlike the ASCII barcode
+                // Keeps exactly result bytes using the default code page, unlike the ASCII barcode
                 // path. No NUL trimming is done.
-                readData = Encoding.Default.GetString(tmpBuf, 0, b1);
+                readData = Encoding.Default.GetString(tmpBuf, 0, result);
                 return 1;
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -513,20 +513,20 @@ namespace Reader
         public static int ReadBarcodeData(ref int codeType, ref string outBuf, int timeout)  //4.8.5
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
             byte[] tmpBuf = new byte[DATA_MAXLEN / 2];
 
             // decoddData transfer ASCII-code to string
-            b1 = NativeDll._ReaderEngineAPI.ReadBarcodeData(ref codeType, tmpBuf, tmpBuf.Length, timeout);
-            if (b1 > 0)
+            result = NativeDll._ReaderEngineAPI.ReadBarcodeData(ref codeType, tmpBuf, tmpBuf.Length, timeout);
+            if (result > 0)
             {
-                // Returns exactly b1 bytes as ASCII. Bytes above 127 become '?'.
-                outBuf = Encoding.ASCII.GetString(tmpBuf, 0, b1);
+                // Returns exactly result bytes as ASCII. Bytes above 127 become '?'.
+                outBuf = Encoding.ASCII.GetString(tmpBuf, 0, result);
                 return 1;
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -542,17 +542,17 @@ namespace Reader
         public static int Beeper(int mode, string path)  //4.4.7
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
             // The path is ASCII-encoded with a terminating 0 appended. A null path throws.
-            b1 = NativeDll._ReaderEngineAPI.Beeper(mode, Encoding.ASCII.GetBytes(path + "\0"));
-            if (b1 == 1)
+            result = NativeDll._ReaderEngineAPI.Beeper(mode, Encoding.ASCII.GetBytes(path + "\0"));
+            if (result == 1)
             {
                 return 1;
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -569,14 +569,14 @@ namespace Reader
         public static int SetVibrator(int mode, int duration) //39.0
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
-            b1 = NativeDll._ReaderEngineAPI.SetVibrator(mode, duration);
-            if (b1 == 1)
+            result = NativeDll._ReaderEngineAPI.SetVibrator(mode, duration);
+            if (result == 1)
                 return 1;
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -593,15 +593,15 @@ namespace Reader
         public static int GetDecodeType() //42.5
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
             // Zero or negative is treated as failure.
-            b1 = NativeDll._ReaderEngineAPI.GetDecodeType();
-            if (b1 > 0)
-                return b1;
+            result = NativeDll._ReaderEngineAPI.GetDecodeType();
+            if (result > 0)
+                return result;
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -617,14 +617,14 @@ namespace Reader
         public static int GetImageSize() //48.1
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
             // The returned size is what the caller should pass as bufSize to GetImageContent.
-            b1 = NativeDll._ReaderEngineAPI.GetImageSize();
-            if (b1 > 0)
-                return b1;
+            result = NativeDll._ReaderEngineAPI.GetImageSize();
+            if (result > 0)
+                return result;
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -640,20 +640,20 @@ namespace Reader
         public static int GetImageContent(ref byte[] buf, int bufSize)
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
             // bufSize must be at least the size from GetImageSize. On failure, buf keeps its old
             // reference.
             byte[] tmp = new byte[bufSize];
 
-            b1 = NativeDll._ReaderEngineAPI.GetImageContent(tmp, tmp.Length);
-            if (b1 == 1)
+            result = NativeDll._ReaderEngineAPI.GetImageContent(tmp, tmp.Length);
+            if (result == 1)
             {
                 buf = tmp;
                 return 1;
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -669,13 +669,13 @@ namespace Reader
         public static int ReadImage(ref ArrayList buf, ref int capturedImgSize)
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
             // Allocates a fixed 4 MB on every call. capturedImgSize must not exceed this, or the
             // copy loop below throws.
             byte[] tmp = new byte[4096 * 1024]; //64bytes - 4Mbytes
-            b1 = NativeDll._ReaderEngineAPI.ReadImage(tmp, tmp.Length, ref capturedImgSize);
-            if (b1 > 0)
+            result = NativeDll._ReaderEngineAPI.ReadImage(tmp, tmp.Length, ref capturedImgSize);
+            if (result > 0)
             {
                 // Appends to the caller's list without clearing it, so repeated calls accumulate
                 // images. buf must not be null.
@@ -686,7 +686,7 @@ namespace Reader
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -717,11 +717,11 @@ namespace Reader
                                 )
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
 
             // The arrays pass straight through. Their lengths are not checked here, so each must
             // match what the native call expects, for example a 6-byte loginKey.
-            b1 = NativeDll._ReaderEngineAPI.ChangeMifareKey(loginKeyType,
+            result = NativeDll._ReaderEngineAPI.ChangeMifareKey(loginKeyType,
                                                                 useDefaultKey,
                                                                 defaultKeyIndex,
                                                                 targetSector,
@@ -730,11 +730,11 @@ namespace Reader
                                                                 newKeyB,
                                                                 accessControl);
 
-            if (b1 == 1)
+            if (result == 1)
                 return 1;
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -750,19 +750,19 @@ namespace Reader
         public static int GetOutputRecord(int target, ref string buf)
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
             byte[] tmpData = new byte[DATA_MAXLEN/2];
 
-            b1 = NativeDll._ReaderEngineAPI.GetOutputRecord(target, tmpData, tmpData.Length);
-            if (b1 > 0)
+            result = NativeDll._ReaderEngineAPI.GetOutputRecord(target, tmpData, tmpData.Length);
+            if (result > 0)
             {
-                // Keeps exactly b1 bytes, up to 2048.
-                buf = Encoding.ASCII.GetString(tmpData, 0, b1);
+                // Keeps exactly result bytes, up to 2048.
+                buf = Encoding.ASCII.GetString(tmpData, 0, result);
                 return 1;
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
@@ -779,11 +779,11 @@ namespace Reader
         public static int GetDecoderVersion(int target, ref string buf)
         {
             errCode = 0;
-            b1 = 0;
+            result = 0;
             byte[] tmpData = new byte[64];
 
-            b1 = NativeDll._ReaderEngineAPI.GetDecoderVersion(target, tmpData, tmpData.Length);
-            if (b1 == 1)
+            result = NativeDll._ReaderEngineAPI.GetDecoderVersion(target, tmpData, tmpData.Length);
+            if (result == 1)
             {
                 // Decodes all 64 bytes, then trims at the first NUL.
                 buf = Encoding.ASCII.GetString(tmpData, 0, tmpData.Length);
@@ -792,7 +792,7 @@ namespace Reader
             }
             else
             {
-                errCode = b1;
+                errCode = result;
                 return 0;
             }
         }
