@@ -179,8 +179,7 @@ namespace Reader
             {
                 // Decodes the whole buffer, then keeps as many characters as result gives. If result
                 // exceeded the buffer length, Substring would throw.
-                string ss = new string(System.Text.Encoding.ASCII.GetChars(tmpBuf, 0, tmpBuf.Length));
-                buf = ss.Substring(0, result);
+                buf = Encoding.ASCII.GetString(tmpBuf, 0, tmpBuf.Length).Substring(0, result);
                 return 1;
             }
             else
