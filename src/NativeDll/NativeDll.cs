@@ -144,13 +144,12 @@ namespace NativeDll
 
 
         /// <summary>
-        /// RSS settings. The parameter names stand as declared; only their order matters to the
-        /// native call.
+        /// RSS settings: RSS-14, RSS Limited, RSS Expanded, and conversion to UPC/EAN.
         /// </summary>
         [DllImport("ReaderDLL_CE.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         public static extern int Rss_1DLR(int rw
 			, ref int rss14
-			, ref int rssUmited 
+			, ref int rssLimited 
 			, ref int rssExpanded 
 			, ref int convertToUPC_EAN 
 			);
